@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class LevelObjectiveEnabling : MonoBehaviour {
+
+    public GameObject[] dummyTruck;
+
+
+    private void OnEnable()
+    {
+
+    }
+
+}
