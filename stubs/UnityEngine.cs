@@ -35,8 +35,6 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type) => Engine.objects.Where(o => o.activeInHierarchy)
             .SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
