@@ -39,7 +39,9 @@ public class Civilian : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        // Any object leaving the trigger resumes walking, whatever its tag.
+        // Any object leaving the trigger resumes walking, whatever its tag, unless the civilian is dead.
+        if (animator.GetBool("die"))
+            return;
         animator.SetBool("idle", false);
         animator.SetBool("walk", true);
 

@@ -299,7 +299,9 @@ public class GameTests : IDisposable
         Do("exit Civilian civilian", "hit Civilian Player");
         Assert.True(GameConstants.CivilianDie);
         Assert.True(civilian.GetComponent<Animator>().GetBool("die"));
-        Do("wait 1.98");
+        stopped = civilian.position;
+        Do("exit Civilian Player", "wait 1.98");
+        Assert.Equal(stopped, civilian.position);
         Assert.False(Active("LevelFailed_UI"));
         Do("wait 0.02");
         Assert.True(Active("LevelFailed_UI"));
