@@ -41,7 +41,6 @@ public class GameTests : IDisposable
     static T Script<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
     int Logged(string line) => log.ToString().Split('\n').Count(l => l.Contains(line));
 
-    // Job 1
     [Fact]
     public void Splash_FillsLogo_PlaysSound_RequestsAds_ThenLoadsMainMenu()
     {
@@ -68,7 +67,6 @@ public class GameTests : IDisposable
         Assert.Equal(1f, logo.fillAmount);
     }
 
-    // Job 2
     [Fact]
     public void CarSelection_ShowsCashAndSpecs_LocksUnboughtCars_GreysTheEnds()
     {
@@ -111,7 +109,6 @@ public class GameTests : IDisposable
         Assert.Equal(1, GameConstants.carNo);
     }
 
-    // Job 3
     [Fact]
     public void Purchase_ConfirmedWithEnoughCash_DeductsAndUnlocks_TooLittleCash_OpensNotEnoughDialog()
     {
@@ -149,7 +146,6 @@ public class GameTests : IDisposable
         Assert.True(Active("Locked_Image"));
     }
 
-    // Job 4
     [Fact]
     public void LetsStart_ShowsAndReloadsAd_SavesPrefs_ShowsLoading_ThenLevelSelection()
     {
@@ -171,7 +167,6 @@ public class GameTests : IDisposable
         Assert.True(Active("LevelSelection_UI"));
     }
 
-    // Job 5
     [Fact]
     public void Back_ShowsMainMenu_PlaysTransitionBackwardsFromItsEnd()
     {
@@ -185,7 +180,6 @@ public class GameTests : IDisposable
         Assert.True(animation.isPlaying);
     }
 
-    // Job 6
     [Fact]
     public void Level1_CallPickupPassengerAndFinish_CompleteTheLevel()
     {
@@ -215,7 +209,6 @@ public class GameTests : IDisposable
         Assert.Equal(300, PlayerPrefs.GetInt("cash"));
     }
 
-    // Job 7
     [Theory]
     [InlineData(2, "level2")]
     [InlineData(3, "Level3")]
@@ -261,7 +254,6 @@ public class GameTests : IDisposable
         Assert.Equal(pickupAfter, GameConstants.Pickup);
     }
 
-    // Job 8
     [Fact]
     public void LevelComplete_PaysReward_LevelFailed_ShowsItsPanel_BothEndTheGame()
     {
@@ -279,7 +271,6 @@ public class GameTests : IDisposable
         Assert.False(Active("LevelComplete_UI"));
     }
 
-    // Job 9
     [Fact]
     public void Civilian_PausesWhileSomeoneIsInside_WalksOn_DiesOnHit_FailsLevelTwoSecondsLater()
     {
@@ -317,7 +308,6 @@ public class GameTests : IDisposable
         Assert.True(Active("Volo_Camera"));
     }
 
-    // Job 10
     [Fact]
     public void CopterHittingBuilding_SpawnsExplosionAndFollowingFire_FailsLevelOnce()
     {
@@ -341,7 +331,6 @@ public class GameTests : IDisposable
         Assert.Equal(0, PlayerPrefs.GetInt("cash"));
     }
 
-    // Job 11
     [Fact]
     public void Explosions_DelayBlastsHere_TrafficCarSpawnsDebrisAtTheCars()
     {
@@ -355,7 +344,6 @@ public class GameTests : IDisposable
         Assert.Equal(new Vector3(45f, 0f, 5f), Find("Debris(Clone)").position);
     }
 
-    // Job 12
     [Theory]
     [InlineData("enter")]
     [InlineData("hit")]
@@ -369,7 +357,6 @@ public class GameTests : IDisposable
         Assert.False(gang.GetComponent<Animator>().enabled);
     }
 
-    // Job 13
     [Fact]
     public void Escort_StartLineSendsPoliceAlong_PickupCompletes_TyresStop()
     {
@@ -403,7 +390,6 @@ public class GameTests : IDisposable
         Assert.Equal(1, Logged("Level failed."));
     }
 
-    // Job 14
     [Fact]
     public void TruckAtFinalDestination_CompletesTheLevel()
     {
@@ -412,7 +398,6 @@ public class GameTests : IDisposable
         Assert.Equal(500, PlayerPrefs.GetInt("cash"));
     }
 
-    // Job 15
     [Fact]
     public void Spinner_TurnsItsRectTransformEveryPhysicsStep()
     {
